@@ -168,6 +168,7 @@ namespace Hasher
             byte[] buffer = new byte[8191];
             object[] workerResult = new object[3];
             long progressTotal = 0;
+            int lastPercent = -1;
             using (FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             {
                 long fileLength = fs.Length;
@@ -185,9 +186,16 @@ namespace Hasher
                             // long before dividing, so large files do not overflow. For example,
                             // 4,000,000 of 10,000,000 bytes reports 40. An empty file reports 100
                             // directly, which avoids dividing by zero.
-                            Worker.ReportProgress(fileLength == 0 ? 100 : Convert.ToInt32((progressTotal * 100) / fileLength));
+                            int percent = fileLength == 0 ? 100 : Convert.ToInt32((progressTotal * 100) / fileLength);
+                            // Reported only when the percent changes. A report for every block
+                            // floods the window, which then stops answering the stop button.
+                            if (percent != lastPercent)
+                            {
+                                Worker.ReportProgress(percent);
+                                lastPercent = percent;
+                            }
                             // A zero-byte read means the end of the file. Progress has already
-                            // been reported as 100 for this pass, and only then is the hash read.
+                            // been reported as 100, and only then is the hash read.
                             if (read == 0)
                             {
                                 // The crypto stream is closed before sha1.Hash is read, so the
