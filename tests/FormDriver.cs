@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -15,6 +16,16 @@ namespace Hasher.Tests
     /// </summary>
     static class FormDriver
     {
+        // SHA-1 of the 13 bytes "hello hasher\n" that WriteHello writes.
+        public const string HelloSha1 = "698d4d5c7142aa12c620dd8aed7e40fa178ca169";
+
+        public static string WriteHello()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "hello hasher\n");
+            return path;
+        }
+
         public static MainForm Open()
         {
             MainForm form = new MainForm();

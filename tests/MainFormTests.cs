@@ -8,16 +8,6 @@ namespace Hasher.Tests
 {
     public class MainFormTests
     {
-        // SHA-1 of the 13 bytes "hello hasher\n".
-        private const string HelloSha1 = "698d4d5c7142aa12c620dd8aed7e40fa178ca169";
-
-        private static string WriteHello()
-        {
-            string path = Path.GetTempFileName();
-            File.WriteAllText(path, "hello hasher\n");
-            return path;
-        }
-
         [Fact]
         public void HashesQuotedPathInLowerThenUpperCase()
         {
