@@ -44,6 +44,24 @@ namespace Hasher.Tests
             }
         }
 
+        /// <summary>
+        /// 等到服务器检查结束，返回状态文字。
+        /// </summary>
+        private static string CheckedStatus(Label status)
+        {
+            PumpUntil(() => status.Text != Waiting);
+            return status.Text;
+        }
+
+        /// <summary>
+        /// 点击【验证】，等到回复显示（完成后按钮重新可用）。
+        /// </summary>
+        private static void ClickValidate(Button validate)
+        {
+            validate.PerformClick();
+            PumpUntil(() => validate.Enabled);
+        }
+
         [Fact]
         public void FailedCheckShowsReconnectThatConnects()
         {
@@ -52,8 +70,7 @@ namespace Hasher.Tests
                 Label status = Find<Label>(form, "OnlineValidateStatusLabel");
                 Label reconnect = Find<Label>(form, "ReconnectLabel");
                 Button validate = Find<Button>(form, "OnlineValidateButton");
-                PumpUntil(() => status.Text != Waiting);
-                Assert.Equal("服务器连接失败", status.Text);
+                Assert.Equal("服务器连接失败", CheckedStatus(status));
                 Assert.True(reconnect.Visible);
                 Assert.False(validate.Enabled);
 
@@ -61,8 +78,7 @@ namespace Hasher.Tests
                 {
                     typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(reconnect, new object[] { EventArgs.Empty });
                     Assert.Equal(Waiting, status.Text);
-                    PumpUntil(() => status.Text != Waiting);
-                    Assert.Equal("服务器连接成功", status.Text);
+                    Assert.Equal("服务器连接成功", CheckedStatus(status));
                     Assert.True(validate.Enabled);
                 }
             }
@@ -85,27 +101,23 @@ namespace Hasher.Tests
                     Label status = Find<Label>(form, "OnlineValidateStatusLabel");
                     Button validate = Find<Button>(form, "OnlineValidateButton");
                     TextBox reply = Find<TextBox>(form, "OnlineValidateResultTextBox");
-                    PumpUntil(() => status.Text != Waiting);
-                    Assert.Equal("服务器连接成功", status.Text);
+                    Assert.Equal("服务器连接成功", CheckedStatus(status));
                     Assert.True(validate.Enabled);
 
                     HashFile(form, WriteHello());
-                    validate.PerformClick();
-                    PumpUntil(() => validate.Enabled);
+                    ClickValidate(validate);
                     Assert.Equal("第 1 行\r\n第 2 行\r\n第 3 行\r\n第 4 行\r\n第 5 行\r\n第 6 行\r\n第 7 行\r\n第 8 行", reply.Text);
                     Assert.Equal(ScrollBars.Vertical, reply.ScrollBars);
 
                     string unknown = "0123456789abcdef0123456789abcdef01234567";
                     Find<CheckBox>(form, "OnlineValidateCheckBox").Checked = true;
                     Find<TextBox>(form, "SHA1CompareTextBox").Text = unknown;
-                    validate.PerformClick();
-                    PumpUntil(() => validate.Enabled);
+                    ClickValidate(validate);
                     Assert.Equal("没有找到 SHA-1 为 " + unknown + " 的文件记录", reply.Text);
                     Assert.Equal(ScrollBars.None, reply.ScrollBars);
 
                     server.Dispose();
-                    validate.PerformClick();
-                    PumpUntil(() => validate.Enabled);
+                    ClickValidate(validate);
                     Assert.Equal("连接服务器过程中发生错误！", reply.Text);
                 }
             }
