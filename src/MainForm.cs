@@ -271,6 +271,12 @@ namespace Hasher
         #region 拖入文件
         private void Main_DragDrop(object sender, DragEventArgs e)
         {
+            // A drop is ignored while a hash is running, as the path box and 浏览 are then
+            // disabled; otherwise the running file's hash would be shown beside the new path.
+            if (Worker.IsBusy)
+            {
+                return;
+            }
             // Only the first of several dropped files is used.
             string fileName = ((Array)e.Data.GetData(DataFormats.FileDrop)).GetValue(0).ToString();
             FilePathTextBox.Text = fileName;

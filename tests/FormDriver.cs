@@ -60,6 +60,16 @@ namespace Hasher.Tests
         }
 
         /// <summary>
+        /// 像把文件拖到窗口上松开一样，交给窗口的 DragDrop 处理。
+        /// </summary>
+        public static void Drop(MainForm form, params string[] paths)
+        {
+            DataObject files = new DataObject(DataFormats.FileDrop, paths);
+            DragEventArgs drop = new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { drop });
+        }
+
+        /// <summary>
         /// 输入路径并点击【开始计算】，等到结果框显示哈希值。
         /// </summary>
         public static string HashFile(MainForm form, string path)

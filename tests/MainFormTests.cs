@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 using static Hasher.Tests.FormDriver;
@@ -62,6 +61,9 @@ namespace Hasher.Tests
                     // button again.
                     PumpFor(300);
                     Assert.Equal("停止", start.Text);
+                    // A file dropped while hashing would otherwise get the running file's hash.
+                    Drop(form, "/tmp/other.iso");
+                    Assert.Equal(path, Find<TextBox>(form, "FilePathTextBox").Text);
                     start.PerformClick();
                     PumpUntil(() => !IsHashing(form));
                     Assert.Equal("", Find<TextBox>(form, "SHA1ResultsTextBox").Text);
@@ -79,9 +81,7 @@ namespace Hasher.Tests
         {
             using (MainForm form = Open())
             {
-                DataObject files = new DataObject(DataFormats.FileDrop, new[] { "/tmp/first.iso", "/tmp/second.iso" });
-                DragEventArgs drop = new DragEventArgs(files, 0, 0, 0, DragDropEffects.All, DragDropEffects.All);
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { drop });
+                Drop(form, "/tmp/first.iso", "/tmp/second.iso");
                 Assert.Equal("/tmp/first.iso", Find<TextBox>(form, "FilePathTextBox").Text);
             }
         }
