@@ -340,10 +340,13 @@ namespace Hasher
                     }
                     else
                     {
-                        // The UI is reset at once, without waiting for the worker to finish. The
-                        // completed handler later sees Cancelled and leaves the result box empty.
+                        // The UI is reset at once, without waiting for the worker to finish, but
+                        // the button stays disabled until the completed handler's InitStart, as
+                        // the worker is busy until then. That handler sees Cancelled and leaves
+                        // the result box empty.
                         Worker.CancelAsync();
                         InitStart();
+                        this.StartButton.Enabled = false;
                     }
                 }
             }
@@ -541,6 +544,7 @@ namespace Hasher
             this.CalcProgressBar.Value = 0;
             this.CalcProgressBar.Visible = false;
             this.StartButton.Text = "开始计算";
+            this.StartButton.Enabled = true;
             this.isStart = true;
             this.FilePathTextBox.Enabled = true;
             this.BrowseButton.Enabled = true;
