@@ -310,7 +310,7 @@ namespace Hasher
         {
             // Quotes and wildcard characters are stripped first. A path pasted as "C:\a.iso" with
             // quotes then passes File.Exists.
-            this.FilePathTextBox.Text = System.Text.RegularExpressions.Regex.Replace(this.FilePathTextBox.Text, @"[""'\?<>\*]", "");
+            this.FilePathTextBox.Text = Regex.Replace(this.FilePathTextBox.Text, @"[""'\?<>\*]", "");
             if (FilePathTextBox.Text == String.Empty)
             {
                 MessageBox.Show("文件路径未指定！", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
@@ -426,7 +426,7 @@ namespace Hasher
         {
             // Spaces, dashes and other separators in a pasted hash are removed, so "ab cd"
             // compares as "abcd".
-            this.SHA1CompareTextBox.Text = System.Text.RegularExpressions.Regex.Replace(this.SHA1CompareTextBox.Text, "[^A-Za-z0-9]", "");
+            this.SHA1CompareTextBox.Text = Regex.Replace(this.SHA1CompareTextBox.Text, "[^A-Za-z0-9]", "");
             // Rewriting Text moves the caret, so it is put back at the end and typing can
             // continue.
             this.SHA1CompareTextBox.SelectionStart = this.SHA1CompareTextBox.Text.Length;
@@ -514,7 +514,7 @@ namespace Hasher
                 this.OnlineValidateResultTextBox.Text = "正在搜索，请稍等...";
                 // A second click while a request is running does not start another one, because
                 // RunWorkerAsync would throw on a busy worker.
-                if (!(ValidateWorker.IsBusy))
+                if (!ValidateWorker.IsBusy)
                 {
                     //执行该请求
                     ValidateWorker.RunWorkerAsync(sha1);
@@ -909,7 +909,7 @@ namespace Hasher
         #region 从官网链接
         private void linkMsdn_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://msdn.torrefen.example/");
+            Process.Start("https://msdn.torrefen.example/");
         }
         #endregion
 
@@ -930,7 +930,7 @@ namespace Hasher
         {
             // The "(ver)" placeholder in the designer title is replaced with the assembly's
             // product version at load time.
-            this.Text = this.Text.Replace("(ver)", this.ProductVersion.ToString());
+            this.Text = this.Text.Replace("(ver)", this.ProductVersion);
             // The server check starts when the window loads. The validate button stays disabled
             // until it succeeds.
             ConnectWorker.RunWorkerAsync();
