@@ -112,7 +112,7 @@ namespace Hasher
         }
         #endregion
         #region 在线验证
-        void InitValidateWorker(object sender, DoWorkEventArgs e)
+        void ValidateWorkerDoWork(object sender, DoWorkEventArgs e)
         {
             string sha1 = e.Argument as string;
             string returnMsg = null;
@@ -260,7 +260,7 @@ namespace Hasher
         }
         #endregion
         #region 浏览文本框内容改变
-        private void BrowseTextBox_Changed(object sender, EventArgs e)
+        private void FilePathTextBox_Changed(object sender, EventArgs e)
         {
             // Changing the path clears the previous result, so an old hash is never shown next to
             // a new file.
@@ -564,7 +564,7 @@ namespace Hasher
             this.ConnectWorker.DoWork += new DoWorkEventHandler(this.InitNetWork);
             this.ConnectWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.InitNetWorkCompleted);
             //进行验证
-            this.ValidateWorker.DoWork += new DoWorkEventHandler(this.InitValidateWorker);
+            this.ValidateWorker.DoWork += new DoWorkEventHandler(this.ValidateWorkerDoWork);
             this.ValidateWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.ValidateWorkerCompleted);
 
         }
@@ -644,7 +644,7 @@ namespace Hasher
             this.FilePathTextBox.Name = "FilePathTextBox";
             this.FilePathTextBox.Size = new System.Drawing.Size(451, 25);
             this.FilePathTextBox.TabIndex = 2;
-            this.FilePathTextBox.TextChanged += new System.EventHandler(this.BrowseTextBox_Changed);
+            this.FilePathTextBox.TextChanged += new System.EventHandler(this.FilePathTextBox_Changed);
             // 
             // BrowseButton
             // 
